@@ -24,7 +24,7 @@ namespace CloudOfficeProtocal
                         exePath = path + "/"; ;
                     }
 
-                    exePath += "Office2ClouldService.exe";
+                    exePath = System.IO.Path.Combine(exePath, "Office2ClouldService.exe");
 
                     var p = new System.Diagnostics.Process();
                     p.StartInfo.UseShellExecute = false;
