@@ -21,7 +21,7 @@ namespace CloudOfficeProtocal
                     {
                         // A forward slash is accepted by Windows path handling, so "dir" becomes
                         // "dir/Office2ClouldService.exe".
-                        exePath = path + "/"; ;
+                        exePath = path + "/";
                     }
 
                     exePath = System.IO.Path.Combine(exePath, "Office2ClouldService.exe");
